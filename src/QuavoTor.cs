@@ -69,7 +69,7 @@ namespace QuavoTor
                         case ',':
                         case '.':
                             // Ne traiter que la première virgule ou point
-                            if (!bRetraitement)
+                            if (!sTxtRetraite.Contains(","))
                                 sTxtRetraite = sTxtRetraite + ",";    // Utiliser la virgule par défaut
 
                             bRetraitement = true;

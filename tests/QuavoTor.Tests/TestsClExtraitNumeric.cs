@@ -48,6 +48,15 @@ namespace QuavoTor.Tests
         }
 
         [Fact]
+        public void Separateur_GardeApresCaractereRejete()
+        {
+            ClExtraitNumeric clExtrait = new ClExtraitNumeric("a12.5");
+            Assert.Equal(12.5m, clExtrait.Valeur);
+            Assert.True(clExtrait.Retraitement);
+            Assert.Equal(1234.56m, new ClExtraitNumeric("1 234,56").Valeur);
+        }
+
+        [Fact]
         public void Moins_GardeSeulementEnTete()
         {
             ClExtraitNumeric clExtrait = new ClExtraitNumeric("-12");
