@@ -33,7 +33,7 @@ namespace QuavoTor
         {
             get
             {
-                if (sTxtRetraite.Length > 0)
+                if (sTxtRetraite.Trim('-', ',').Length > 0)    // Sans chiffre, pas de nombre
                 {
                     if (iNbDecimal > 0)
                         return Convert.ToDecimal(

@@ -91,6 +91,8 @@ namespace QuavoTor.Tests
             ClExtraitNumeric clExtrait = new ClExtraitNumeric("", 2);
             Assert.Equal("0,00", clExtrait.TextRetraite);
             Assert.Equal(0m, clExtrait.Valeur);
+            Assert.Equal(0m, new ClExtraitNumeric("-").Valeur);
+            Assert.Equal("0,00", new ClExtraitNumeric(",", 2).TextRetraite);
         }
     }
 }
