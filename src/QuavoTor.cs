@@ -11,12 +11,12 @@ namespace QuavoTor
 
         public ClExtraitNumeric(string Text)
         {
-            sTxtOrigine = Text.Replace('\u00A0'.ToString(), "");
+            sTxtOrigine = Text.Replace("\u00A0", "");
             TraitementChaine();
         }
         public ClExtraitNumeric(string Text, int NbDecimal)
         {
-            sTxtOrigine = Text.Replace('\u00A0'.ToString(), "");
+            sTxtOrigine = Text.Replace("\u00A0", "");
             iNbDecimal = NbDecimal;
             TraitementChaine();
         }
@@ -44,7 +44,7 @@ namespace QuavoTor
                 else
                 {
                     if (iNbDecimal > 0)
-                        return Convert.ToDecimal(0).ToString("N" + iNbDecimal.ToString());
+                        return 0m.ToString("N" + iNbDecimal.ToString());
                     else
                         return "0";
                 }
